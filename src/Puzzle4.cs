@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Puzzle4 : Puzzle 
+{
+	void Awake()
+	{
+		pieces[9].GetComponent<MeshRenderer>().enabled = false;
+		pieces[9].GetComponent<BoxCollider>().enabled = false;
+		
+		pieceSlots = new GameObject[3, 3];
+		pieceSlots[0, 0] = pieces[0];
+		pieceSlots[1, 0] = pieces[4];
+		pieceSlots[2, 0] = pieces[1];
+		pieceSlots[0, 1] = pieces[6];
+		pieceSlots[1, 1] = pieces[3];
+		pieceSlots[2, 1] = pieces[2];
+		pieceSlots[0, 2] = pieces[7];
+		pieceSlots[1, 2] = pieces[5];
+		pieceSlots[2, 2] = Empty;
+	}
+}
