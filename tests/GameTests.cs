@@ -77,6 +77,8 @@ public class GameTests
 	public void AnimationFollowsWalkingAndJumping()
 	{
 		Assert.Contains("anim 1;", Play("Puzzle1", "key A"));
+		Assert.Contains("anim 1;", Play("Puzzle1", "key D"));
+		Assert.Contains("anim 1;", Play("Puzzle1", "key RightArrow"));
 		Assert.Contains("anim 2;", Play("Puzzle1", "key A", "jump"));
 		Assert.Contains("anim 0;", Play("Puzzle1", "jump", "land"));
 	}

@@ -28,7 +28,7 @@ public class animationControl : MonoBehaviour {
 		
 		estado = 0;
 		
-		if (Input.GetKey(KeyCode.A))
+		if (Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.LeftArrow) || Input.GetKey(KeyCode.RightArrow))
 		{
 			estado = 1;
 		}
