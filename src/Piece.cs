@@ -6,8 +6,7 @@ public class Piece : MonoBehaviour
 	
 	void Awake()
 	{
-		Transform puzzleTransform = transform.parent;
-		puzzle = puzzleTransform.GetComponent<Puzzle>();
+		puzzle = transform.parent.GetComponent<Puzzle>();
 	}
 	
 	public void OnMouseUp()
